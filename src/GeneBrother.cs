@@ -337,7 +337,7 @@ namespace dalneNor
         }
 
         //数据填充
-        private TreeNode ProcTree(TreeNode node, ref DataTable hwTable, string A0207, string NodeName)
+        internal static TreeNode ProcTree(TreeNode node, ref DataTable hwTable, string A0207, string NodeName)
         {
             TreeNode NewNode;
             // The row filter on the shared DefaultView is changed by every recursion level, so it

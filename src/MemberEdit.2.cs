@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data;
+using static dalneNor.GeneBrother;
 
 namespace dalneNor
 {

@@ -4,12 +4,145 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-
+using System.Drawing;
+using static dalneNor.GeneBrother;
 
 namespace dalneNor
 {
 	public partial class MemberEdit : System.Windows.Forms.Form
 	{
+        private int peiouid = 0;
+        private Point Position;
+
+        public MemberEdit()
+        {
+            InitializeComponent();
+        }
+
+        private void MemberEdit_Load(object sender, EventArgs e)
+        {
+            // A0210 is bound before A0204, whose SelectedIndexChanged picks an A0210 item.
+            BindCombo(new ComboBox[] { A0210, D0210 }, "1", "男", "2", "女");
+            BindCombo(new ComboBox[] { A0204, D0204 }, "1", "子", "2", "嗣子", "3", "女", "4", "继子", "5", "养子", "6", "养女");
+            BindCombo(new ComboBox[] { A0302 }, "原配", "原配", "继配", "继配", "侧室", "侧室");
+            BindCombo(new ComboBox[] { A0310 }, "女", "女", "男", "男");
+            BindCombo(new ComboBox[] { A0312, A0319, A0224, A0225, A0227, D0224, D0225, D0227 }, "", "");
+            BindTree("1");
+            treeView1.ExpandAll();
+        }
+
+        // items holds value and text pairs.
+        private static void BindCombo(ComboBox[] boxes, params string[] items)
+        {
+            foreach (ComboBox box in boxes)
+            {
+                DataTable dt = new DataTable();
+                dt.Columns.Add("ID");
+                dt.Columns.Add("Name");
+                for (int i = 0; i < items.Length; i += 2)
+                    dt.Rows.Add(items[i], items[i + 1]);
+                box.DisplayMember = "Name";
+                box.ValueMember = "ID";
+                box.DataSource = dt;
+            }
+        }
+
+        //treeNo:1 分卷谱,2 分世系
+        private void BindTree(string treeNo)
+        {
+            TreeNode newTreenode = new TreeNode();
+            newTreenode.Tag = "0";
+            newTreenode.Expand();
+            try
+            {
+                hwClass hwC = new hwClass();
+                DataTable dt;
+                if (treeNo == "2")
+                {
+                    dt = hwC.GetParamTable("select MID AS ID,A0201 as A0101,A0210,A0218 as A0106,A0207 from HWA02 where FID=@p0 and A0200=@p1 and MID in (" + GetRecID(treeView1.SelectedNode.Tag.ToString()) + ") order by A0218,A0219", hwCommon.hwFamilyID, treeView1.SelectedNode.Tag.ToString());
+                    DispName(hwC, dt);
+                    treeView2.Nodes.Clear();
+                    newTreenode.Text = "世系图";
+                    treeView2.Nodes.Add(ProcTree(newTreenode, ref dt, "1", "0"));
+                }
+                else
+                {
+                    dt = hwC.GetParamTable("select A0100 AS ID,A0101,A0102,0 as A0106 from HWA01 where FID=@p0 order by A0107", hwCommon.hwFamilyID);
+                    for (int i = 0; i < dt.Rows.Count; i++)
+                    {
+                        dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString());
+                        dt.Rows[i]["A0102"] = hwC.CodingToCharacter(dt.Rows[i]["A0102"].ToString());
+                    }
+                    treeView1.Nodes.Clear();
+                    newTreenode.Text = "卷宗";
+                    treeView1.Nodes.Add(ProcTree(newTreenode, ref dt, "0", "0"));
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("错误：" + ex.Message);
+            }
+        }
+
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            treeView1.SelectedNode = e.Node;
+            treeView1.SelectedNode.BackColor = Color.IndianRed;
+            if (e.Node.Level == 1)
+            {
+                BindTree("2");
+                treeView2.Visible = true;
+            }
+            else
+            {
+                treeView2.Visible = false;
+            }
+        }
+
+        private void treeView1_BeforeSelect(object sender, TreeViewCancelEventArgs e)
+        {
+            if (treeView1.SelectedNode != null)
+            {
+                treeView1.SelectedNode.BackColor = Color.White;
+            }
+        }
+
+        private void treeView2_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            treeView2.SelectedNode = e.Node;
+            treeView2.SelectedNode.BackColor = Color.IndianRed;
+            if (e.Node.Tag.ToString().Trim() == "0")
+                return;
+            hwClass hwC = new hwClass();
+            DataTable dt = hwC.GetParamTable("select * from HWA02 where FID=@p0 and A0200=@p1 and MID=@p2", hwCommon.hwFamilyID, treeView1.SelectedNode.Tag.ToString(), e.Node.Tag.ToString());
+            if (dt.Rows.Count > 0)
+            {
+                DataRow row = dt.Rows[0];
+                // Each D02xx field shows column A02xx; these are stored through CharacterToCoding.
+                foreach (TextBox box in new TextBox[] { D0201, D0202, D0203, D0208, D0211, D0212, D0216, D0220, D0222, D0223, D0230 })
+                    box.Text = hwC.CodingToCharacter(row["A" + box.Name.Substring(1)].ToString());
+                foreach (TextBox box in new TextBox[] { D0207, D0209, D0213, D0214, D0215, D0219 })
+                    box.Text = row["A" + box.Name.Substring(1)].ToString();
+                D0204.SelectedValue = row["A0204"].ToString();
+                D0210.SelectedValue = row["A0210"].ToString();
+                D0224.SelectedValue = row["A0224"].ToString();
+                D0225.Text = row["A0225"].ToString();
+                D0227.SelectedValue = row["A0227"].ToString();
+                D0217.Checked = row["A0217"].ToString() == "1";
+                rB6.Checked = row["A0228"].ToString() == rB6.Text;
+                rB7.Checked = !rB6.Checked;
+            }
+            peiou(Int32.Parse(e.Node.Tag.ToString()));
+        }
+
+        private void treeView2_BeforeSelect(object sender, TreeViewCancelEventArgs e)
+        {
+            if (treeView2.SelectedNode != null)
+            {
+                treeView2.SelectedNode.BackColor = Color.White;
+            }
+        }
+
         private static string SqlText(string value)
         {
             return value.Replace("'", "''");
@@ -341,24 +474,29 @@ namespace dalneNor
                     hwClass hwC = new hwClass();
                     DataTable dt = hwC.GetTable("select MID AS ID,A0201 as A0101,A0210,A0218 as A0106,A0207 from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and MID in (" + GetChildID(e.Node.Tag.ToString(), "1") + ") order by A0218,A0219");
 
-                    for (int i = 0; i < dt.Rows.Count; i++)
-                    {
-                        if (hwCommon.hwDispSex == "1")
-                        {
-                            if (dt.Rows[i]["A0210"].ToString().Equals("1"))
-                                dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString()) + "[男]";
-                            else
-                                dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString()) + "[女]";
-                        }
-                        else
-                        {
-                            dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString());
-                        }
-                    }
+                    DispName(hwC, dt);
 
                     e.Node.Nodes.Clear();
                     e.Node.Name = "1";
                     ProcTree(e.Node, ref dt, "1", "0");
+                }
+            }
+        }
+
+        private void DispName(hwClass hwC, DataTable dt)
+        {
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                if (hwCommon.hwDispSex == "1")
+                {
+                    if (dt.Rows[i]["A0210"].ToString().Equals("1"))
+                        dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString()) + "[男]";
+                    else
+                        dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString()) + "[女]";
+                }
+                else
+                {
+                    dt.Rows[i]["A0101"] = hwC.CodingToCharacter(dt.Rows[i]["A0101"].ToString());
                 }
             }
         }

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Excel = Microsoft.Office.Interop.Excel;
-using Word = Microsoft.Office.Interop.Word;
 
 namespace dalneNor
 {
@@ -351,6 +350,37 @@ namespace dalneNor
                     OleDbDataAdapter da = new OleDbDataAdapter(sql, hwCommon.hwWinConn);
                     da.Fill(dt);
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// GetTable with values passed as parameters: @p0, @p1, ... stand in the text in the order
+        /// of values. OLE DB binds them by that position.
+        /// </summary>
+        public DataTable GetParamTable(string sql, params object[] values)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                System.Data.Common.DbDataAdapter da;
+                if (hwCommon.hwVerType == "0")
+                    da = new System.Data.SqlClient.SqlDataAdapter(sql, hwCommon.hwWebConn);
+                else
+                    da = new OleDbDataAdapter(sql, hwCommon.hwWinConn);
+                IDbCommand cmd = ((IDbDataAdapter)da).SelectCommand;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    IDbDataParameter param = cmd.CreateParameter();
+                    param.ParameterName = "@p" + i;
+                    param.Value = values[i];
+                    cmd.Parameters.Add(param);
+                }
+                da.Fill(dt);
             }
             catch (Exception ex)
             {
