@@ -1466,7 +1466,6 @@ namespace dalneNor
             // rB1
             // 
             this.rB1.AutoSize = true;
-            this.rB1.Checked = true;
             this.rB1.Location = new Point(10, 18);
             this.rB1.Name = "rB1";
             this.rB1.TabIndex = 61;

@@ -183,9 +183,9 @@ namespace dalneNor
                 strSql = strSql + "hwid int identity(1,1),PRIMARY KEY (hwid)) ";
                 ExecSql(strSql);
                 // where 1=2 matches no row, so select into copies only the column layout of
-                // hwTable.
-                ExecSql("select * into BotTable from hwTable where 1=2");
-                ExecSql("select * into TopTable from hwTable where 1=2");
+                // the table just created.
+                ExecSql("select * into BotTable from " + hwTableName + " where 1=2");
+                ExecSql("select * into TopTable from " + hwTableName + " where 1=2");
             }
             catch (Exception ex)
             {
