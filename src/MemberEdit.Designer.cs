@@ -1465,9 +1465,9 @@ namespace dalneNor
             // 
             // rB1
             // 
-            this.rB1.AutoSize = true;
             this.rB1.Location = new Point(10, 18);
             this.rB1.Name = "rB1";
+            this.rB1.Size = new Size(80, 20);
             this.rB1.TabIndex = 61;
             this.rB1.Text = "老顶父";
             this.rB1.UseVisualStyleBackColor = true;
@@ -1475,9 +1475,9 @@ namespace dalneNor
             // 
             // rB2
             // 
-            this.rB2.AutoSize = true;
             this.rB2.Location = new Point(95, 18);
             this.rB2.Name = "rB2";
+            this.rB2.Size = new Size(80, 20);
             this.rB2.TabIndex = 62;
             this.rB2.Text = "老兄弟";
             this.rB2.UseVisualStyleBackColor = true;
@@ -1485,9 +1485,9 @@ namespace dalneNor
             // 
             // rB3
             // 
-            this.rB3.AutoSize = true;
             this.rB3.Location = new Point(180, 18);
             this.rB3.Name = "rB3";
+            this.rB3.Size = new Size(80, 20);
             this.rB3.TabIndex = 63;
             this.rB3.Text = "新顶父";
             this.rB3.UseVisualStyleBackColor = true;
@@ -1495,47 +1495,47 @@ namespace dalneNor
             // 
             // rB4
             // 
-            this.rB4.AutoSize = true;
             this.rB4.Checked = true;
             this.rB4.Location = new Point(10, 18);
             this.rB4.Name = "rB4";
+            this.rB4.Size = new Size(60, 20);
             this.rB4.TabIndex = 64;
             this.rB4.Text = "名";
             this.rB4.UseVisualStyleBackColor = true;
             // 
             // rB5
             // 
-            this.rB5.AutoSize = true;
             this.rB5.Location = new Point(80, 18);
             this.rB5.Name = "rB5";
+            this.rB5.Size = new Size(60, 20);
             this.rB5.TabIndex = 65;
             this.rB5.Text = "字";
             this.rB5.UseVisualStyleBackColor = true;
             // 
             // rB6
             // 
-            this.rB6.AutoSize = true;
             this.rB6.Checked = true;
             this.rB6.Location = new Point(72, 334);
             this.rB6.Name = "rB6";
+            this.rB6.Size = new Size(60, 20);
             this.rB6.TabIndex = 66;
             this.rB6.Text = "名";
             this.rB6.UseVisualStyleBackColor = true;
             // 
             // rB7
             // 
-            this.rB7.AutoSize = true;
             this.rB7.Location = new Point(142, 334);
             this.rB7.Name = "rB7";
+            this.rB7.Size = new Size(60, 20);
             this.rB7.TabIndex = 67;
             this.rB7.Text = "字";
             this.rB7.UseVisualStyleBackColor = true;
             // 
             // rB8
             // 
-            this.rB8.AutoSize = true;
             this.rB8.Location = new Point(302, 201);
             this.rB8.Name = "rB8";
+            this.rB8.Size = new Size(60, 20);
             this.rB8.TabIndex = 68;
             this.rB8.Text = "名";
             this.rB8.UseVisualStyleBackColor = true;
