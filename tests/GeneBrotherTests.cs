@@ -70,15 +70,7 @@ namespace dalneNor.Tests
             {
                 Ui.Run(() =>
                 {
-                    TreeView lineage = Ui.OpenVolume(Ui.Show(new GeneBrother()));
-                    TreeNode eldest = Ui.Node(lineage, "2");
-                    eldest.Expand();
-                    Application.DoEvents();
-                    Assert.Equal(new[] { "4", "5", "6" }, Ui.All(eldest.Nodes).Select(n => n.Tag.ToString()));
-                    Assert.Equal("[4世]曾孙", Ui.Node(lineage, "5").Text);
-                    TreeNode grandson = Ui.Node(lineage, "4");
-                    Ui.Raise(lineage, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(grandson, MouseButtons.Left, 2, 0, 0));
-                    Assert.Equal(new[] { "5", "6", "7" }, Ui.All(grandson.Nodes).Select(n => n.Tag.ToString()));
+                    Ui.ExpandThenDoubleClick(Ui.OpenVolume(Ui.Show(new GeneBrother())), "[4世]曾孙");
                 });
             }
         }

@@ -157,6 +157,22 @@ namespace dalneNor.Tests
         }
 
         /// <summary>
+        /// Expands 长子 (2): its next three generations 4, 5 and 6 load, 5 shown as text. Then a
+        /// double-click on 孙 (4) loads its whole branch, 5, 6 and 7.
+        /// </summary>
+        public static void ExpandThenDoubleClick(TreeView lineage, string text)
+        {
+            TreeNode eldest = Node(lineage, "2");
+            eldest.Expand();
+            Application.DoEvents();
+            Assert.Equal(new[] { "4", "5", "6" }, All(eldest.Nodes).Select(n => n.Tag.ToString()));
+            Assert.Equal(text, Node(lineage, "5").Text);
+            TreeNode grandson = Node(lineage, "4");
+            Raise(lineage, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(grandson, MouseButtons.Left, 2, 0, 0));
+            Assert.Equal(new[] { "5", "6", "7" }, All(grandson.Nodes).Select(n => n.Tag.ToString()));
+        }
+
+        /// <summary>
         /// Chooses the seeded volume in treeView1, which builds its lineage in treeView2.
         /// </summary>
         public static TreeView OpenVolume(Form form)
