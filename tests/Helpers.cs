@@ -100,6 +100,7 @@ namespace dalneNor.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the test did not end");
