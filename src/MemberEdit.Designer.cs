@@ -1295,6 +1295,7 @@ namespace dalneNor
             // 
             // A0302
             // 
+            this.A0302.DropDownStyle = ComboBoxStyle.DropDownList;
             this.A0302.Location = new Point(302, 10);
             this.A0302.Name = "A0302";
             this.A0302.Size = new Size(150, 21);
@@ -1351,6 +1352,7 @@ namespace dalneNor
             // 
             // A0310
             // 
+            this.A0310.DropDownStyle = ComboBoxStyle.DropDownList;
             this.A0310.Location = new Point(302, 64);
             this.A0310.Name = "A0310";
             this.A0310.Size = new Size(150, 21);
@@ -1465,6 +1467,7 @@ namespace dalneNor
             // 
             // rB1
             // 
+            this.rB1.Checked = true;
             this.rB1.Location = new Point(10, 18);
             this.rB1.Name = "rB1";
             this.rB1.Size = new Size(80, 20);

@@ -113,6 +113,11 @@ namespace dalneNor
             treeView2.SelectedNode.BackColor = Color.IndianRed;
             if (e.Node.Tag.ToString().Trim() == "0")
                 return;
+            // The first tab's generation and order follow the chosen member through rB1, back on 老顶父.
+            if (rB1.Checked)
+                rB1_CheckedChanged(rB1, e);
+            else
+                rB1.Checked = true;
             hwClass hwC = new hwClass();
             DataTable dt = hwC.GetParamTable("select * from HWA02 where FID=@p0 and A0200=@p1 and MID=@p2", hwCommon.hwFamilyID, treeView1.SelectedNode.Tag.ToString(), e.Node.Tag.ToString());
             if (dt.Rows.Count > 0)

@@ -54,16 +54,21 @@ namespace dalneNor.Tests
                     TextBox name = Get<TextBox>(form, "A0201");
                     Ui.Raise(name, "OnKeyDown", new KeyEventArgs(Keys.Return));
                     Assert.Equal("5", Count("HWA02"));
-                    Get<RadioButton>(form, "rB1").Checked = true;
                     Assert.Equal("3", Get<TextBox>(form, "A0207").Text);
                     name.Text = "新孙";
                     Click(form, "button1");
-                    Assert.Contains("[3世]新孙[男]", Ui.Node(Get<TreeView>(form, "treeView2"), "2").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    TreeView lineage = Get<TreeView>(form, "treeView2");
+                    Assert.Contains("[3世]新孙[男]", Ui.Node(lineage, "2").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    lineage.SelectedNode = Ui.Node(lineage, "1");
+                    name.Text = "三子";
+                    Click(form, "button1");
                 });
                 Assert.Equal(new[] { "成员名讳不能为空！" }, Ui.Prompts);
                 Assert.Equal("新孙", Database.Of(6, "A0201"));
                 Assert.Equal("2", Database.Of(6, "A0218"));
                 Assert.Equal("3", Database.Of(6, "A0207"));
+                Assert.Equal("2", Database.Of(6, "A0219"));
+                Assert.Equal("1:2:3", string.Join(":", Database.Of(7, "A0218"), Database.Of(7, "A0207"), Database.Of(7, "A0219")));
             }
         }
 
@@ -75,14 +80,14 @@ namespace dalneNor.Tests
                 Ui.Run(() =>
                 {
                     MemberEdit form = Open("3", 0);
-                    Get<RadioButton>(form, "rB1").Checked = true;
                     Get<RadioButton>(form, "rB2").Checked = true;
                     Get<TextBox>(form, "A0201").Text = "三子";
                     Click(form, "button1");
                     TreeView lineage = Get<TreeView>(form, "treeView2");
                     Assert.Contains("[2世]三子[男]", Ui.Node(lineage, "1").Nodes.Cast<TreeNode>().Select(n => n.Text));
                     lineage.SelectedNode = Ui.Node(lineage, "1");
-                    Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
+                    Assert.True(Get<RadioButton>(form, "rB1").Checked);
+                    Get<RadioButton>(form, "rB2").Checked = true;
                     Get<TextBox>(form, "A0201").Text = "四子";
                     Click(form, "button1");
                 });
@@ -90,6 +95,7 @@ namespace dalneNor.Tests
                 Assert.Equal("三子", Database.Of(6, "A0201"));
                 Assert.Equal("1", Database.Of(6, "A0218"));
                 Assert.Equal("2", Database.Of(6, "A0207"));
+                Assert.Equal("3", Database.Of(6, "A0219"));
                 Assert.Equal("6", Count("HWA02"));
             }
         }
@@ -157,6 +163,7 @@ namespace dalneNor.Tests
                     Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 0));
                     Assert.Equal("更新", Get<Button>(form, "button1").Text);
                     Assert.Equal("王氏", name.Text);
+                    Assert.Equal("原配:女", Get<ComboBox>(form, "A0302").Text + ":" + Get<ComboBox>(form, "A0310").Text);
                     name.Text = "李氏";
                     Click(form, "button1");
                     Assert.Equal(new[] { "李氏", "赵氏" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
@@ -166,8 +173,9 @@ namespace dalneNor.Tests
                     Assert.Equal(new[] { "李氏" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                 });
                 Assert.Equal(new[] { "数据添加成功！", "数据添加成功！", "数据成功更新！", "确定删除该成员的妻子吗？" }, Ui.Prompts);
-                DataTable rows = Database.Query("select ID,MID,A0301 from HWA03");
-                Assert.Equal("1:2:李氏", string.Join(":", rows.Rows[0][0], rows.Rows[0][1], new hwClass().CodingToCharacter(rows.Rows[0][2].ToString())));
+                DataTable rows = Database.Query("select ID,MID,A0301,A0302,A0310 from HWA03");
+                hwClass cls = new hwClass();
+                Assert.Equal("1:2:李氏:原配:女", string.Join(":", rows.Rows[0][0], rows.Rows[0][1], cls.CodingToCharacter(rows.Rows[0][2].ToString()), rows.Rows[0][3], cls.CodingToCharacter(rows.Rows[0][4].ToString())));
                 Assert.Equal(1, rows.Rows.Count);
             }
         }
