@@ -80,6 +80,10 @@ namespace SqlServerStandIn
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // Stop came before this thread first listened.
+            }
         }
 
         void Serve(TcpClient client)
