@@ -279,7 +279,8 @@ namespace dalneNor
             treeView1.SelectedNode = e.Node;
             treeView1.SelectedNode.BackColor = Color.IndianRed;
             // Level 1 nodes are volumes. Picking one rebuilds the lineage tree and disables saving
-            // until a parent is picked, since saving keys rows by this volume.
+            // until a parent is picked, since saving keys rows by this volume; the root is no
+            // volume, so it disables saving too.
             if (e.Node.Level == 1)
             {
                 BindTree("2");
@@ -288,6 +289,7 @@ namespace dalneNor
             }
             else
             {
+                button1.Enabled = false;
                 treeView2.Visible = false;
             }
         }
@@ -349,7 +351,7 @@ namespace dalneNor
             hwTable.DefaultView.RowFilter = "A0106 = " + node.Tag.ToString().Trim();
             try
             {
-                for (int i = 0; i < hwTable.DefaultView.Table.Rows.Count; i++)
+                for (int i = 0; i < hwTable.DefaultView.Count; i++)
                 {
                     NewNode = new TreeNode();
                     if (A0207 == "1")

@@ -218,8 +218,11 @@ namespace dalneNor
             Position = treeView2.PointToClient(Position);
             TreeNode myNode = treeView2.GetNodeAt(Position);
 
-            // This refuses a drop onto the dragged node itself or onto one of its direct children.
-            if (myNode != null && myNode.Parent != MyNode && myNode != MyNode)
+            // This refuses a drop onto the dragged node itself or onto any node below it.
+            TreeNode above = myNode;
+            while (above != null && above != MyNode)
+                above = above.Parent;
+            if (myNode != null && myNode.Parent != MyNode && myNode != MyNode && above == null)
             {
                 DialogResult result = MessageBox.Show("确定要移动该分支吗？", "移动确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.OK)
@@ -294,9 +297,10 @@ namespace dalneNor
                 {
                     if (treeView2.SelectedNode.Level != 0)
                     {
-                        // This assumes A0207 still holds the child generation set by rB1, and
-                        // steps it back one to the sibling generation.
-                        A0207.Text = (Convert.ToInt32(A0207.Text.ToString()) - 1).ToString();
+                        // A brother shares the selected node's generation, read from its text as
+                        // rB1 does.
+                        string hao = treeView2.SelectedNode.Text;
+                        A0207.Text = Convert.ToInt32(hao.Substring(1, hao.IndexOf("世") - 1)).ToString();
                         A0219.Text = (treeView2.SelectedNode.Parent.Nodes.Count + 1).ToString();
                     }
                 }

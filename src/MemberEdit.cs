@@ -88,13 +88,19 @@ namespace dalneNor
         {
             treeView1.SelectedNode = e.Node;
             treeView1.SelectedNode.BackColor = Color.IndianRed;
+            // Saving and deleting key rows by the volume, so the root, which is no volume,
+            // disables them.
             if (e.Node.Level == 1)
             {
                 BindTree("2");
+                button1.Enabled = true;
+                button4.Enabled = true;
                 treeView2.Visible = true;
             }
             else
             {
+                button1.Enabled = false;
+                button4.Enabled = false;
                 treeView2.Visible = false;
             }
         }

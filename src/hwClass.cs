@@ -48,9 +48,10 @@ namespace dalneNor
         /// <param name="dt"></param>
         public void printAll(DataTable dt)
         {
+            Excel.Application excel = null;
             try
             {
-                Excel.Application excel = new Excel.Application();
+                excel = new Excel.Application();
                 if (excel == null)
                 {
                     MessageBox.Show("无法创建Excel对象，可能未安装Excel");
@@ -79,17 +80,17 @@ namespace dalneNor
                     }
                 }
                 // Alerts are turned off so the save over temp.xls in the startup folder runs
-                // without a prompt.
+                // without a prompt. The workbook filled above is the active one.
                 excel.DisplayAlerts = false;
                 excel.AlertBeforeOverwriting = false;
-                Excel._Workbook tWorkbook = excel.Application.Workbooks.Add(true) as Excel._Workbook;
-                tWorkbook.Save();
-                excel.Save(System.Windows.Forms.Application.StartupPath + "\\temp.xls");
+                Excel._Workbook tWorkbook = excel.ActiveWorkbook;
+                tWorkbook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\temp.xls");
                 excel.Quit();
                 excel = null;
             }
             catch (Exception ex)
             {
+                if (excel != null) excel.Quit();
                 MessageBox.Show(ex.Message, "错误提示");
             }
         }
@@ -99,10 +100,10 @@ namespace dalneNor
         /// </summary>
         public void DataTableToExcel(DataTable hwTable, string hwTableName, string DBFileName)
         {
+            OleDbConnection conn = new OleDbConnection();
             try
             {
                 string connString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=YES\"";
-                OleDbConnection conn = new OleDbConnection();
                 conn.ConnectionString = connString;
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand();
@@ -110,14 +111,14 @@ namespace dalneNor
 
                 string strSql = "Create Table [" + hwTableName + "](";
                 int i;
-                // Every column except the last is declared text; the last is declared int. The
+                // Every column is declared text, as every value goes in as its ToString text. The
                 // table needs at least one column, or Columns[i] with i = 0 throws.
                 for (i = 0; i < hwTable.Columns.Count - 1; i++)
                 {
                     strSql = strSql + "[" + hwTable.Columns[i].ColumnName + "] text,";
                 }
                 // The loop leaves i at Count - 1, so this appends the last column.
-                strSql = strSql + "[" + hwTable.Columns[i].ColumnName + "] int)";
+                strSql = strSql + "[" + hwTable.Columns[i].ColumnName + "] text)";
                 cmd.CommandText = strSql;
                 cmd.ExecuteNonQuery();
                 int j;
@@ -142,6 +143,7 @@ namespace dalneNor
             }
             catch (Exception ex)
             {
+                conn.Close();
                 // Only the message is carried over; the original exception type and stack trace
                 // are not.
                 throw new Exception(ex.Message);
@@ -157,14 +159,21 @@ namespace dalneNor
             string strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=YES\"";
             OleDbConnection conn = new OleDbConnection(strConn);
             conn.Open();
+            try
+            {
+                DataTable excelSchema = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
-            DataTable excelSchema = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
-
-            OleDbCommand cmd = new OleDbCommand(sql, conn);
-            OleDbDataAdapter oda = new OleDbDataAdapter();
-            oda.SelectCommand = cmd;
-            oda.Fill(ds);
-            return ds.Tables[0];
+                OleDbCommand cmd = new OleDbCommand(sql, conn);
+                OleDbDataAdapter oda = new OleDbDataAdapter();
+                oda.SelectCommand = cmd;
+                oda.Fill(ds);
+                return ds.Tables[0];
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
+            }
         }
         /// <summary>
         /// 将一个表的结构导出到Access数据库文件中
@@ -198,7 +207,7 @@ namespace dalneNor
         /// </summary>
         public void ExportData(DataTable sTable, string hwTableName, string DBFileName)
         {
-            string sConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + "; Extended Properties = \"Excel 8.0\";HDR=Yes;IMEX=1";
+            string sConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=Yes\"";
             DataTable tempTable = new DataTable();
             OleDbDataAdapter cmd = new OleDbDataAdapter("select * from " + hwTableName, sConnection);
             OleDbCommandBuilder builder = new OleDbCommandBuilder(cmd);
@@ -554,13 +563,21 @@ namespace dalneNor
             //SqlConnection线路接通管道
             SqlConnection conn = new SqlConnection(hwCommon.hwWebConn);
             if (conn.State == ConnectionState.Closed) conn.Open();
-            DataTable dt;
-            //Tables或者 Views
-            dt = conn.GetSchema(Tables);
-            foreach (DataRow row in dt.Rows)
+            try
             {
-                //row[2] 为表名称
-                list.Add(row[2].ToString());
+                DataTable dt;
+                //Tables或者 Views
+                dt = conn.GetSchema(Tables);
+                foreach (DataRow row in dt.Rows)
+                {
+                    //row[2] 为表名称
+                    list.Add(row[2].ToString());
+                }
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
             }
             return list;
         }
@@ -571,15 +588,24 @@ namespace dalneNor
             //SqlConnection线路接通管道
             SqlConnection conn = new SqlConnection(hwCommon.hwWebConn);
             if (conn.State == ConnectionState.Closed) conn.Open();
-            SqlCommand cmd = new SqlCommand();
-            cmd.Connection = conn;
-            // TOP 1 is enough because the names come from the reader's metadata, which is there
-            // even when the table is empty.
-            cmd.CommandText = "SELECT TOP 1 * FROM [" + TableName + "]";
-            SqlDataReader reader = cmd.ExecuteReader();
-            for (int i = 0; i < reader.FieldCount; i++)
+            try
             {
-                list.Add(reader.GetName(i));
+                SqlCommand cmd = new SqlCommand();
+                cmd.Connection = conn;
+                // TOP 1 is enough because the names come from the reader's metadata, which is there
+                // even when the table is empty.
+                cmd.CommandText = "SELECT TOP 1 * FROM [" + TableName + "]";
+                SqlDataReader reader = cmd.ExecuteReader();
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    list.Add(reader.GetName(i));
+                }
+                reader.Close();
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
             }
             return list;
         }

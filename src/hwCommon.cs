@@ -23,7 +23,7 @@ namespace dalneNor
         public static string hwSecMemID = "0";
         public static string hwConn = "";
         public static string hwVerType = "0";
-        public static string hwWebConn = "server=203.0.113.10,3341;database=dalneNor;uid=demouser;pwd=<PASSWORD>";
+        public static string hwWebConn = "";
         public static string hwWinConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + System.Windows.Forms.Application.StartupPath + "\\dalneNor";
         public static string hwDispSex = "1";
         public static string hwDateStyle = "1";

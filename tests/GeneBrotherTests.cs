@@ -56,6 +56,10 @@ namespace dalneNor.Tests
                     Assert.Equal(new[] { "2:长子:2", "3:次子:1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value + ":" + r.Cells[3].Value));
                     grid[3, 1].Value = "3";
                     Ui.Get<Button>(form, "button1").PerformClick();
+                    // The root is no volume, so it leaves nothing to save.
+                    TreeView volumes = Ui.Get<TreeView>(form, "treeView1");
+                    volumes.SelectedNode = volumes.Nodes[0];
+                    Ui.Get<Button>(form, "button1").PerformClick();
                 });
                 Assert.Equal(new[] { "数据已保存！" }, Ui.Prompts);
                 Assert.Equal("3", Database.Of(3, "A0219"));

@@ -42,9 +42,11 @@ namespace dalneNor.Tests
             dt.Columns.Add("A0219", typeof(int));
             dt.Rows.Add("始祖", 1);
             dt.Rows.Add("长子", 2);
+            string file = Path.Combine(Application.StartupPath, "temp.xls");
+            File.Delete(file);
             Ui.Run(() => new hwClass().printAll(dt));
             Assert.Empty(Ui.Prompts);
-            string[] lines = File.ReadAllLines(Path.Combine(Application.StartupPath, "temp.xls"));
+            string[] lines = File.ReadAllLines(file);
             Assert.Equal(new[] { "A0201\tA0219", "始祖\t1", "长子\t2" }, lines);
         }
 
@@ -78,6 +80,11 @@ namespace dalneNor.Tests
                 Assert.Superset(new[] { "hwExport", "BotTable", "TopTable" }.ToHashSet(), cls.GetTableNameList("Tables").ToHashSet());
                 Assert.Equal(new[] { "A0201", "A0208", "hwid" }, cls.GetTableFieldNameList("BotTable"));
                 Assert.Equal("0", Database.Query("select count(*) from TopTable").Rows[0][0].ToString());
+                // The lists hand their connection back, so one pooled connection serves every call.
+                hwCommon.hwWebConn += ";Max Pool Size=1;Connect Timeout=1";
+                Assert.Contains("HWA02", cls.GetTableNameList("Tables"));
+                Assert.Equal("hwid", cls.GetTableFieldNameList("hwExport").Last());
+                Assert.Contains("HWA01", cls.GetTableNameList("Tables"));
             }
         }
     }

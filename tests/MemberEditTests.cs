@@ -80,6 +80,7 @@ namespace dalneNor.Tests
                 Ui.Run(() =>
                 {
                     MemberEdit form = Open("3", 0);
+                    Get<RadioButton>(form, "rB3").Checked = true;
                     Get<RadioButton>(form, "rB2").Checked = true;
                     Get<TextBox>(form, "A0201").Text = "三子";
                     Click(form, "button1");
@@ -137,6 +138,12 @@ namespace dalneNor.Tests
                     Get<TextBox>(form, "D0213").Text = "1901-02-03";
                     Click(form, "button1");
                     Assert.Equal("[2世]伯[男]", Ui.Node(Get<TreeView>(form, "treeView2"), "2").Text);
+                    // The root is no volume, so it leaves nothing to save or delete.
+                    TreeView volumes = Get<TreeView>(form, "treeView1");
+                    volumes.SelectedNode = volumes.Nodes[0];
+                    name.Text = "叔";
+                    Click(form, "button1");
+                    Click(form, "button4");
                 });
                 Assert.Equal(new[] { "数据已保存！" }, Ui.Prompts);
                 Assert.Equal("伯", Database.Of(2, "A0201"));
@@ -230,15 +237,24 @@ namespace dalneNor.Tests
                 {
                     MemberEdit form = Open("3", 0);
                     TreeView lineage = Get<TreeView>(form, "treeView2");
-                    lineage.ExpandAll();
-                    TreeNode target = Ui.Node(lineage, "3");
-                    Point drop = lineage.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
-                    Ui.Raise(lineage, "OnDragDrop", new DragEventArgs(new DataObject(Ui.Node(lineage, "4")), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    void Drag(string dragged, string onto)
+                    {
+                        lineage.ExpandAll();
+                        TreeNode target = Ui.Node(lineage, onto);
+                        Point drop = lineage.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                        Ui.Raise(lineage, "OnDragDrop", new DragEventArgs(new DataObject(Ui.Node(lineage, dragged)), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    }
+                    Drag("4", "3");
                     Assert.Equal("3", Ui.Node(lineage, "4").Parent.Tag.ToString());
+                    // A drop below the dragged member, here on its grandchild, is refused.
+                    Ui.Queue(DialogResult.Cancel);
+                    Drag("3", "5");
+                    Assert.Equal("1", Ui.Node(lineage, "3").Parent.Tag.ToString());
                 });
                 Assert.Equal(new[] { "确定要移动该分支吗？" }, Ui.Prompts);
                 Assert.Equal("3", Database.Of(4, "A0218"));
                 Assert.Equal("4", Database.Of(5, "A0218"));
+                Assert.Equal("1", Database.Of(3, "A0218"));
             }
         }
 

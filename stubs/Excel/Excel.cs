@@ -1,6 +1,7 @@
 // Stand-in for Microsoft Office Excel's interop assembly, which Excel alone provides. It holds
-// only what hwClass.printAll calls: the cells set on the application are kept, and
-// Save(filename) writes them to that file, a row a line, cells separated by tabs.
+// only what hwClass.printAll calls: Workbooks.Add opens a new workbook and makes it the active
+// one, the application's cells are the active workbook's, and a workbook's SaveAs(filename)
+// writes its cells to that file, a row a line, cells separated by tabs.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,21 +20,16 @@ namespace Microsoft.Office.Interop.Excel
     {
         public _Application()
         {
-            Workbooks = new Workbooks();
-            Cells = new Range();
+            Workbooks = new Workbooks(this);
         }
 
         public Application Application { get { return (Application)this; } }
         public Workbooks Workbooks { get; private set; }
-        public Range Cells { get; private set; }
+        public Workbook ActiveWorkbook { get; internal set; }
+        public Range Cells { get { return ActiveWorkbook.Cells; } }
         public bool Visible { get; set; }
         public bool DisplayAlerts { get; set; }
         public bool AlertBeforeOverwriting { get; set; }
-
-        public void Save(object Filename)
-        {
-            File.WriteAllText(Filename.ToString(), Cells.ToText(), Encoding.UTF8);
-        }
 
         public void Quit()
         {
@@ -42,25 +38,32 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
+        private readonly _Application application;
+
+        internal Workbooks(_Application application)
+        {
+            this.application = application;
+        }
+
         public Workbook Add(object Template)
         {
-            return new Workbook();
+            application.ActiveWorkbook = new Workbook();
+            return application.ActiveWorkbook;
         }
     }
 
     public interface _Workbook
     {
-        void Save();
+        void SaveAs(object Filename);
     }
 
-    /// <summary>
-    /// A new workbook that has never been named has no file of its own, so Save has nothing to
-    /// write; the cells live on the Application.
-    /// </summary>
     public class Workbook : _Workbook
     {
-        public void Save()
+        internal readonly Range Cells = new Range();
+
+        public void SaveAs(object Filename)
         {
+            File.WriteAllText(Filename.ToString(), Cells.ToText(), Encoding.UTF8);
         }
     }
 
