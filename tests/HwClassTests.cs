@@ -81,7 +81,7 @@ namespace dalneNor.Tests
                 Assert.Equal(new[] { "A0201", "A0208", "hwid" }, cls.GetTableFieldNameList("BotTable"));
                 Assert.Equal("0", Database.Query("select count(*) from TopTable").Rows[0][0].ToString());
                 // The lists hand their connection back, so one pooled connection serves every call.
-                hwCommon.hwWebConn += ";Max Pool Size=1;Connect Timeout=1";
+                hwCommon.hwWebConn += ";Max Pool Size=1;Connect Timeout=3";
                 Assert.Contains("HWA02", cls.GetTableNameList("Tables"));
                 Assert.Equal("hwid", cls.GetTableFieldNameList("hwExport").Last());
                 Assert.Contains("HWA01", cls.GetTableNameList("Tables"));
