@@ -222,7 +222,7 @@ namespace dalneNor
             TreeNode above = myNode;
             while (above != null && above != MyNode)
                 above = above.Parent;
-            if (myNode != null && myNode.Parent != MyNode && myNode != MyNode && above == null)
+            if (myNode != null && above == null)
             {
                 DialogResult result = MessageBox.Show("确定要移动该分支吗？", "移动确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.OK)
