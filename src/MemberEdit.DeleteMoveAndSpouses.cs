@@ -1,9 +1,5 @@
 using System;
-using System.Windows;
 using System.Windows.Forms;
-using System.Drawing.Printing;
-using System.Data.SqlClient;
-using System.Data.OleDb;
 using System.Data;
 using static dalneNor.GeneBrother;
 
@@ -201,10 +197,10 @@ namespace dalneNor
 
         private void treeView2_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
         {
-            TreeNode MyNode = null;
+            TreeNode draggedNode = null;
             if (e.Data.GetDataPresent(typeof(TreeNode)))
             {
-                MyNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
+                draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
             }
             else
             {
@@ -216,27 +212,24 @@ namespace dalneNor
             Position.Y = e.Y;
             // e.X and e.Y are screen coordinates and must be converted before GetNodeAt.
             Position = treeView2.PointToClient(Position);
-            TreeNode myNode = treeView2.GetNodeAt(Position);
+            TreeNode targetNode = treeView2.GetNodeAt(Position);
 
             // This refuses a drop onto the dragged node itself or onto any node below it.
-            TreeNode above = myNode;
-            while (above != null && above != MyNode)
+            TreeNode above = targetNode;
+            while (above != null && above != draggedNode)
                 above = above.Parent;
-            if (myNode != null && above == null)
+            if (targetNode != null && above == null)
             {
                 DialogResult result = MessageBox.Show("确定要移动该分支吗？", "移动确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.OK)
                 {
-                    TreeNode NewNode;
-                    NewNode = MyNode;
-                    // NewNode and MyNode are the same node. It is detached and then re-added under
-                    // the drop target.
-                    MyNode.Remove();
-                    myNode.Nodes.Add(NewNode);
+                    // The dragged node is detached and then re-added under the drop target.
+                    draggedNode.Remove();
+                    targetNode.Nodes.Add(draggedNode);
                     hwClass cll = new hwClass();
                     // Only the dragged member's A0218 changes. Its descendants still point at it,
                     // so they move with it.
-                    cll.ExecSql("UPDATE HWA02 SET A0218=" + myNode.Tag.ToString() + " WHERE FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and MID = " + NewNode.Tag.ToString());
+                    cll.ExecSql("UPDATE HWA02 SET A0218=" + targetNode.Tag.ToString() + " WHERE FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and MID = " + draggedNode.Tag.ToString());
                 }
             }
         }
@@ -341,18 +334,18 @@ namespace dalneNor
             peiouid = 0;
             hwClass cll = new hwClass();
             // Spouses are matched on MID alone, without FID.
-            DataTable drv = cll.GetTable("select ID,A0301,A0319,A0317 from HWA03 WHERE MID=" + mid + ";");
+            DataTable dt = cll.GetTable("select ID,A0301,A0319,A0317 from HWA03 WHERE MID=" + mid + ";");
             dataGridView1.Rows.Clear();
-            if (drv.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                for (int i = 0; i < drv.Rows.Count; i++)
+                for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    // Rows are added in query order, so grid row i matches drv row i.
+                    // Rows are added in query order, so grid row i matches dt row i.
                     dataGridView1.Rows.Add();
-                    dataGridView1.Rows[i].Cells[0].Value = drv.Rows[i]["ID"].ToString();
-                    dataGridView1.Rows[i].Cells[1].Value = cll.CodingToCharacter(drv.Rows[i]["A0301"].ToString());
-                    dataGridView1.Rows[i].Cells[2].Value = cll.CodingToCharacter(drv.Rows[i]["A0319"].ToString());
-                    dataGridView1.Rows[i].Cells[3].Value = drv.Rows[i]["A0317"].ToString();
+                    dataGridView1.Rows[i].Cells[0].Value = dt.Rows[i]["ID"].ToString();
+                    dataGridView1.Rows[i].Cells[1].Value = cll.CodingToCharacter(dt.Rows[i]["A0301"].ToString());
+                    dataGridView1.Rows[i].Cells[2].Value = cll.CodingToCharacter(dt.Rows[i]["A0319"].ToString());
+                    dataGridView1.Rows[i].Cells[3].Value = dt.Rows[i]["A0317"].ToString();
                 }
             }
         }
@@ -363,32 +356,32 @@ namespace dalneNor
             hwClass cll = new hwClass();
             // Cell 0 holds the HWA03 ID written by peiou.
             peiouid = int.Parse(dataGridView1.CurrentRow.Cells[0].Value.ToString());
-            string sqlsrt = "select top 1 * from HWA03 where ID=" + peiouid + ";";
-            DataTable dw = cll.GetTable(sqlsrt);
-            if (dw.Rows.Count > 0)
+            string sql = "select top 1 * from HWA03 where ID=" + peiouid + ";";
+            DataTable dt = cll.GetTable(sql);
+            if (dt.Rows.Count > 0)
             {
                 // The button reads 更新 while a spouse is loaded; peiou sets it back to 保存.
                 button1.Text = "更新";
                 A0302.Text = "";
                 A0312.Text = "";
                 A0301.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
-                A0302.SelectedValue = dw.Rows[0]["A0302"].ToString();
-                A0307.Text = cll.CodingToCharacter(dw.Rows[0]["A0307"].ToString());
-                A0308.Text = cll.CodingToCharacter(dw.Rows[0]["A0308"].ToString());
+                A0302.SelectedValue = dt.Rows[0]["A0302"].ToString();
+                A0307.Text = cll.CodingToCharacter(dt.Rows[0]["A0307"].ToString());
+                A0308.Text = cll.CodingToCharacter(dt.Rows[0]["A0308"].ToString());
                 A0319.Text = "";
                 A0310.Text = "";
-                A0319.SelectedText = cll.CodingToCharacter(dw.Rows[0]["A0319"].ToString());
-                A0310.SelectedValue = cll.CodingToCharacter(dw.Rows[0]["A0310"].ToString());
-                A0311.Text = dw.Rows[0]["A0311"].ToString();
-                A0309.Text = dw.Rows[0]["A0309"].ToString();
-                A0317.Text = dw.Rows[0]["A0317"].ToString();
-                A0312.SelectedValue = cll.CodingToCharacter(dw.Rows[0]["A0312"].ToString());
-                A0313.Text = dw.Rows[0]["A0313"].ToString();
-                A0315.Text = dw.Rows[0]["A0315"].ToString();
-                A0316.Text = cll.CodingToCharacter(dw.Rows[0]["A0316"].ToString());
+                A0319.SelectedText = cll.CodingToCharacter(dt.Rows[0]["A0319"].ToString());
+                A0310.SelectedValue = cll.CodingToCharacter(dt.Rows[0]["A0310"].ToString());
+                A0311.Text = dt.Rows[0]["A0311"].ToString();
+                A0309.Text = dt.Rows[0]["A0309"].ToString();
+                A0317.Text = dt.Rows[0]["A0317"].ToString();
+                A0312.SelectedValue = cll.CodingToCharacter(dt.Rows[0]["A0312"].ToString());
+                A0313.Text = dt.Rows[0]["A0313"].ToString();
+                A0315.Text = dt.Rows[0]["A0315"].ToString();
+                A0316.Text = cll.CodingToCharacter(dt.Rows[0]["A0316"].ToString());
                 // Only the value 名 changes the radio buttons; any other value leaves the current
                 // choice.
-                if (dw.Rows[0]["A0318"].ToString() == "名")
+                if (dt.Rows[0]["A0318"].ToString() == "名")
                 {
                     rB8.Checked = true;
                 }
@@ -396,7 +389,7 @@ namespace dalneNor
             else
             {
                 // When no row is found, the query text is shown.
-                MessageBox.Show(sqlsrt);
+                MessageBox.Show(sql);
             }
         }
     }
