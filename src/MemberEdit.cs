@@ -180,10 +180,10 @@ namespace dalneNor
                 string A0228;
 
                 DataTable dt;
-                string sTemp, sTemp2;
+                string firstTopMID, nextMID;
                 SqlDataAdapter adapter;
                 SqlCommandBuilder builder;
-                string A0218;
+                string oldMID;
                 int i, j;
                 OleDbDataAdapter adapter2;
                 OleDbCommandBuilder builder2;
@@ -247,9 +247,9 @@ namespace dalneNor
                             else //新顶父
                             {
                                 dt = hwC.GetTable("SELECT TOP 1 MID FROM HWA02 WHERE FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and A0218=0"); //第一个顶父的MID号
-                                sTemp = dt.Rows[0][0].ToString();
+                                firstTopMID = dt.Rows[0][0].ToString();
                                 dt = hwC.GetTable("SELECT TOP 1 MID+1 FROM HWA02 WHERE FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " order by MID desc"); //最后一个
-                                sTemp2 = dt.Rows[0][0].ToString();
+                                nextMID = dt.Rows[0][0].ToString();
                                 dt = new DataTable();
 
                                 if (hwCommon.hwVerType == "0")
@@ -257,16 +257,16 @@ namespace dalneNor
                                     adapter = new SqlDataAdapter("SELECT ID,MID,A0218,hwID FROM HWA02 WHERE A0200=" + treeView1.SelectedNode.Tag.ToString() + " ORDER BY MID", hwCommon.hwConn);
                                     builder = new SqlCommandBuilder(adapter);
                                     adapter.Fill(dt);
-                                    dt.Rows[0][2] = sTemp; //首个顶父的父ID替换为新顶父的MID
+                                    dt.Rows[0][2] = firstTopMID; //首个顶父的父ID替换为新顶父的MID
 
                                     dt.Columns.Add("Flag");
                                     for (i = 0; i < dt.Rows.Count - 1; i++)
                                     {
-                                        A0218 = dt.Rows[i][1].ToString();
+                                        oldMID = dt.Rows[i][1].ToString();
                                         dt.Rows[i][1] = dt.Rows[i + 1][1].ToString();
                                         for (j = i + 1; j < dt.Rows.Count; j++)
                                         {
-                                            if (dt.Rows[j][2].ToString().Equals(A0218) && dt.Rows[j]["Flag"].ToString() != "1")
+                                            if (dt.Rows[j][2].ToString().Equals(oldMID) && dt.Rows[j]["Flag"].ToString() != "1")
                                             {
                                                 dt.Rows[j][2] = dt.Rows[i][1].ToString();
                                                 dt.Rows[j]["Flag"] = "1";
@@ -274,7 +274,7 @@ namespace dalneNor
                                         }
                                     }
                                     dt.Columns.Remove("Flag");
-                                    dt.Rows[dt.Rows.Count - 1][1] = sTemp2;
+                                    dt.Rows[dt.Rows.Count - 1][1] = nextMID;
 
                                     adapter.Update(dt);
                                 }
@@ -283,16 +283,16 @@ namespace dalneNor
                                     adapter2 = new OleDbDataAdapter("SELECT ID,MID,A0218,hwID FROM HWA02 WHERE A0200=" + treeView1.SelectedNode.Tag.ToString() + " ORDER BY MID", hwCommon.hwConn);
                                     builder2 = new OleDbCommandBuilder(adapter2);
                                     adapter2.Fill(dt);
-                                    dt.Rows[0][2] = sTemp; //首个顶父的父ID替换为新顶父的MID
+                                    dt.Rows[0][2] = firstTopMID; //首个顶父的父ID替换为新顶父的MID
 
                                     dt.Columns.Add("Flag");
                                     for (i = 0; i < dt.Rows.Count - 1; i++)
                                     {
-                                        A0218 = dt.Rows[i][1].ToString();
+                                        oldMID = dt.Rows[i][1].ToString();
                                         dt.Rows[i][1] = dt.Rows[i + 1][1].ToString();
                                         for (j = i + 1; j < dt.Rows.Count; j++)
                                         {
-                                            if (dt.Rows[j][2].ToString().Equals(A0218) && dt.Rows[j]["Flag"].ToString() != "1")
+                                            if (dt.Rows[j][2].ToString().Equals(oldMID) && dt.Rows[j]["Flag"].ToString() != "1")
                                             {
                                                 dt.Rows[j][2] = dt.Rows[i][1].ToString();
                                                 dt.Rows[j]["Flag"] = "1";
@@ -300,12 +300,12 @@ namespace dalneNor
                                         }
                                     }
                                     dt.Columns.Remove("Flag");
-                                    dt.Rows[dt.Rows.Count - 1][1] = sTemp2;
+                                    dt.Rows[dt.Rows.Count - 1][1] = nextMID;
 
                                     adapter2.Update(dt);
                                 }
 
-                                sSQL = "INSERT INTO HWA02 (ID,FID,MID,A0200,A0201,A0202,A0203,A0204,A0207,A0208,A0209,A0210,A0211,A0212,A0213,A0214,A0215,A0216,A0217,A0218,A0219,A0220,A0222,A0223,A0224,A0225,A0226,A0227,A0228,A0230) VALUES (" + hwCommon.hwA02ID + "," + hwCommon.hwFamilyID + "," + sTemp +
+                                sSQL = "INSERT INTO HWA02 (ID,FID,MID,A0200,A0201,A0202,A0203,A0204,A0207,A0208,A0209,A0210,A0211,A0212,A0213,A0214,A0215,A0216,A0217,A0218,A0219,A0220,A0222,A0223,A0224,A0225,A0226,A0227,A0228,A0230) VALUES (" + hwCommon.hwA02ID + "," + hwCommon.hwFamilyID + "," + firstTopMID +
                                     "," + treeView1.SelectedNode.Tag.ToString() + ",'" + hwC.CharacterToCoding(A0201.Text) + "','" + hwC.CharacterToCoding(A0202.Text) + "','" + hwC.CharacterToCoding(A0203.Text) + "','" + A0204.SelectedValue + "',1,'" + hwC.CharacterToCoding(A0208.Text) + "',1,'" + A0210.SelectedValue + "','" + hwC.CharacterToCoding(A0211.Text) + "','" + hwC.CharacterToCoding(A0212.Text) + "','" + SqlText(A0213.Text) + "','" + SqlText(A0214.Text) + "','" + SqlText(A0215.Text) + "','" + hwC.CharacterToCoding(A0216.Text) + "'," + sA0217 + ",0,1,'" + hwC.CharacterToCoding(A0220.Text) + "','" + hwC.CharacterToCoding(A0222.Text) + "','" + hwC.CharacterToCoding(A0223.Text) + "','" + A0224.SelectedValue + "','" + SqlText(A0225.Text) +
                                     "',0,'" + A0227.SelectedValue.ToString() + "','" + A0228 + "','" + hwC.CharacterToCoding(A0230.Text) + "');";
                                 hwC.ExecSql("UPDATE HWA02 SET A0207=A0207+1 WHERE A0200=" + treeView1.SelectedNode.Tag.ToString());
@@ -410,7 +410,7 @@ namespace dalneNor
                             if (button1.Text == "保存" && peiouid == 0)
                             {
                                 A0224.SelectedIndex = 0;
-                                sSQL = "INSERT INTO HWA03 (ID,FID,A0300,MID,A0301,A0302,A0307,A0308,A0319,A0309,A0310,A0311,A0312,A0313,A0314,A0315,A0316,A0317) VALUES (" + hwCommon.hwA03ID + "," + hwCommon.hwFamilyID + "," + treeView1.SelectedNode.Tag.ToString() + "," + treeView2.SelectedNode.Tag.ToString() + ",'" + hwC.CharacterToCoding(A0301.Text) + "','" + SqlText(A0302.Text.ToString()) + "','" + hwC.CharacterToCoding(A0307.Text) + "','" + hwC.CharacterToCoding(A0308.Text) + "','" + hwC.CharacterToCoding(A0319.Text) + "','" + SqlText(A0309.Text) + "','" + hwC.CharacterToCoding(A0310.Text) + "','" + SqlText(A0311.Text) + "','" + hwC.CharacterToCoding(A0312.Text) + "','" + SqlText(A0313.Text.ToString().Trim()) + "','" + sA0217.ToString() + "','" + SqlText(A0315.Text.ToString().Trim()) + "','" + hwC.CharacterToCoding(A0316.Text) + "','" + SqlText(A0317.Text) + "');";
+                                sSQL = "INSERT INTO HWA03 (ID,FID,A0300,MID,A0301,A0302,A0307,A0308,A0319,A0309,A0310,A0311,A0312,A0313,A0314,A0315,A0316,A0317) VALUES (" + hwCommon.hwA03ID + "," + hwCommon.hwFamilyID + "," + treeView1.SelectedNode.Tag.ToString() + "," + treeView2.SelectedNode.Tag.ToString() + ",'" + hwC.CharacterToCoding(A0301.Text) + "','" + SqlText(A0302.Text) + "','" + hwC.CharacterToCoding(A0307.Text) + "','" + hwC.CharacterToCoding(A0308.Text) + "','" + hwC.CharacterToCoding(A0319.Text) + "','" + SqlText(A0309.Text) + "','" + hwC.CharacterToCoding(A0310.Text) + "','" + SqlText(A0311.Text) + "','" + hwC.CharacterToCoding(A0312.Text) + "','" + SqlText(A0313.Text.Trim()) + "','" + sA0217 + "','" + SqlText(A0315.Text.Trim()) + "','" + hwC.CharacterToCoding(A0316.Text) + "','" + SqlText(A0317.Text) + "');";
                                 hwC.ExecSql(sSQL);
                                 hwCommon.hwA03ID++;
                                 peiou(Int32.Parse(treeView2.SelectedNode.Tag.ToString()));
@@ -421,7 +421,7 @@ namespace dalneNor
                             }
                             else if (button1.Text == "更新")
                             {
-                                sSQL = "UPDATE HWA03 SET A0301='" + hwC.CharacterToCoding(A0301.Text) + "',A0302='" + SqlText(A0302.Text.ToString()) + "',A0307='" + hwC.CharacterToCoding(A0307.Text) + "',A0308='" + hwC.CharacterToCoding(A0308.Text) + "',A0309='" + SqlText(A0309.Text) + "',A0310='" + hwC.CharacterToCoding(A0310.Text) + "',A0311='" + SqlText(A0311.Text) + "',A0312='" + hwC.CharacterToCoding(A0312.Text) + "',A0313='" + SqlText(A0313.Text.ToString().Trim()) + "',A0314='" + sA0217.ToString() + "',A0315='" + SqlText(A0315.Text.ToString().Trim()) + "',A0316='" + hwC.CharacterToCoding(A0316.Text) + "',A0317='" + SqlText(A0317.Text) + "',A0319='" + hwC.CharacterToCoding(A0319.Text) + "'  where ID=" + peiouid + ";";
+                                sSQL = "UPDATE HWA03 SET A0301='" + hwC.CharacterToCoding(A0301.Text) + "',A0302='" + SqlText(A0302.Text) + "',A0307='" + hwC.CharacterToCoding(A0307.Text) + "',A0308='" + hwC.CharacterToCoding(A0308.Text) + "',A0309='" + SqlText(A0309.Text) + "',A0310='" + hwC.CharacterToCoding(A0310.Text) + "',A0311='" + SqlText(A0311.Text) + "',A0312='" + hwC.CharacterToCoding(A0312.Text) + "',A0313='" + SqlText(A0313.Text.Trim()) + "',A0314='" + sA0217 + "',A0315='" + SqlText(A0315.Text.Trim()) + "',A0316='" + hwC.CharacterToCoding(A0316.Text) + "',A0317='" + SqlText(A0317.Text) + "',A0319='" + hwC.CharacterToCoding(A0319.Text) + "'  where ID=" + peiouid + ";";
                                 hwC.ExecSql(sSQL);
                                 peiou(Int32.Parse(treeView2.SelectedNode.Tag.ToString()));
                                 MessageBox.Show("数据成功更新！");
@@ -449,31 +449,31 @@ namespace dalneNor
             int j;
             hwClass hwC = new hwClass();
             DataTable dtTemp;
-            string sTemp;
+            string idList;
             if (hwCommon.hwMemEditID == "0" || hwCommon.hwCanEdit =="2")
                 dtTemp = hwC.GetTable("select top 1 MID AS ID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " order by Mid");
             else
                 dtTemp = hwC.GetTable("select top 1 MID AS ID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " and MID>=" + hwCommon.hwMemEditID + " order by Mid");
 
-            sTemp = dtTemp.Rows[0][0].ToString();
+            idList = dtTemp.Rows[0][0].ToString();
 
             for (j = 0; j <= 1; j++)
             {
-                dtTemp = hwC.GetTable("select distinct MID AS ID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " and A0218 in (" + sTemp + ")");
+                dtTemp = hwC.GetTable("select distinct MID AS ID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " and A0218 in (" + idList + ")");
 
                 for (int i = 0; i < dtTemp.Rows.Count; i++)
                 {
-                    if (sTemp == "")
+                    if (idList == "")
                     {
-                        sTemp = dtTemp.Rows[i][0].ToString();
+                        idList = dtTemp.Rows[i][0].ToString();
                     }
                     else
                     {
-                        sTemp = sTemp + "," + dtTemp.Rows[i][0].ToString();
+                        idList = idList + "," + dtTemp.Rows[i][0].ToString();
                     }
                 }
             }
-            return sTemp;
+            return idList;
         }
 
         private void treeView2_AfterExpand(object sender, TreeViewEventArgs e)
@@ -517,7 +517,7 @@ namespace dalneNor
             int j;
             hwClass hwC = new hwClass();
             DataTable dtTemp;
-            string sTemp2 = "";
+            string idList = "";
             if (NodeLevel.Equals("1"))
             {
                 for (j = 0; j <= 2; j++)
@@ -540,13 +540,13 @@ namespace dalneNor
                     {
                         break;
                     }
-                    if (sTemp2 == "")
+                    if (idList == "")
                     {
-                        sTemp2 = NodeID;
+                        idList = NodeID;
                     }
                     else
                     {
-                        sTemp2 = sTemp2 + "," + NodeID;
+                        idList = idList + "," + NodeID;
                     }
                 }
             }
@@ -567,20 +567,20 @@ namespace dalneNor
                             NodeID = NodeID + "," + dtTemp.Rows[i][0].ToString();
                         }
                     }
-                    if (sTemp2 == "")
+                    if (idList == "")
                     {
-                        sTemp2 = NodeID;
+                        idList = NodeID;
                     }
                     else
                     {
-                        sTemp2 = sTemp2 + "," + NodeID;
+                        idList = idList + "," + NodeID;
                     }
                     dtTemp = hwC.GetTable("select distinct MID AS ID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and A0218 in (" + NodeID + ")");
                     NodeID = "";
                 }
             }
 
-            return sTemp2;
+            return idList;
         }
 
         private void treeView2_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
