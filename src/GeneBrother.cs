@@ -471,45 +471,45 @@ namespace dalneNor
             // This starts from the volume's lowest MID. An empty volume makes Rows[0] throw, and
             // BindTree's catch reports that in a message box.
             DataTable hwTable = cls.GetTable("select top 1 MID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " order by mid");
-            string hwSql = hwTable.Rows[0][0].ToString();
+            string idList = hwTable.Rows[0][0].ToString();
             // There are two passes, and each matches A0218 against the whole list so far. Members
             // already listed are appended again, which the IN clause ignores. Example: start 5,
             // children 6 and 7, and grandchild 9 under 6 give "5,6,7,6,7,9".
             for (int i = 0; i <= 1; i++)
             {
-                hwTable = cls.GetTable("select distinct MID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " and A0218 in (" + hwSql + ")");
+                hwTable = cls.GetTable("select distinct MID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + FolderID + " and A0218 in (" + idList + ")");
                 for (int j = 0; j < hwTable.Rows.Count; j++)
                 {
-                    if (hwSql == "")
+                    if (idList == "")
                     {
-                        hwSql = hwTable.Rows[j][0].ToString();
+                        idList = hwTable.Rows[j][0].ToString();
                     }
                     else
                     {
-                        hwSql = hwSql + "," + hwTable.Rows[j][0].ToString();
+                        idList = idList + "," + hwTable.Rows[j][0].ToString();
                     }
                 }
             }
-            return hwSql;
+            return idList;
         }
 
         protected string GetRec(string sql)
         {
             hwClass cls = new hwClass();
             DataTable hwTable = cls.GetTable(sql);
-            string hwSql = "";
+            string idList = "";
             for (int i = 0; i < hwTable.Rows.Count; i++)
             {
-                if (hwSql == "")
+                if (idList == "")
                 {
-                    hwSql = hwTable.Rows[i][0].ToString();
+                    idList = hwTable.Rows[i][0].ToString();
                 }
                 else
                 {
-                    hwSql = hwSql + "," + hwTable.Rows[i][0].ToString();
+                    idList = idList + "," + hwTable.Rows[i][0].ToString();
                 }
             }
-            return hwSql;
+            return idList;
         }
 
         private void treeView2_AfterExpand(object sender, TreeViewEventArgs e)
@@ -544,7 +544,7 @@ namespace dalneNor
         {
             hwClass cls = new hwClass();
             DataTable hwTable;
-            string hwSql = "";
+            string idList = "";
             if (NodeLevel.Equals("1"))
             {
                 for (int j = 0; j <= 2; j++)
@@ -570,13 +570,13 @@ namespace dalneNor
                     }
                     else
                     {
-                        if (hwSql == "")
+                        if (idList == "")
                         {
-                            hwSql = NodeID;
+                            idList = NodeID;
                         }
                         else
                         {
-                            hwSql = hwSql + "," + NodeID;
+                            idList = idList + "," + NodeID;
                         }
                     }
                 }
@@ -598,19 +598,19 @@ namespace dalneNor
                             NodeID = NodeID + "," + hwTable.Rows[i][0].ToString();
                         }
                     }
-                    if (hwSql == "")
+                    if (idList == "")
                     {
-                        hwSql = NodeID;
+                        idList = NodeID;
                     }
                     else
                     {
-                        hwSql = hwSql + "," + NodeID;
+                        idList = idList + "," + NodeID;
                     }
                     hwTable = cls.GetTable("select distinct MID from HWA02 where FID=" + hwCommon.hwFamilyID + " and A0200=" + treeView1.SelectedNode.Tag.ToString() + " and A0218 in (" + NodeID + ")");
                     NodeID = "";
                 }
             }
-            return hwSql;
+            return idList;
         }
 
         private void treeView2_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
