@@ -74,8 +74,7 @@ namespace dalneNor
                         {
                             // Every value goes in as its ToString text, so numbers and dates land
                             // as text cells.
-                            string rowString = dt.Rows[i][j].ToString();
-                            excel.Cells[i + 2, j + 1] = rowString;
+                            excel.Cells[i + 2, j + 1] = dt.Rows[i][j].ToString();
                         }
                     }
                 }
@@ -83,8 +82,7 @@ namespace dalneNor
                 // without a prompt. The workbook filled above is the active one.
                 excel.DisplayAlerts = false;
                 excel.AlertBeforeOverwriting = false;
-                Excel._Workbook tWorkbook = excel.ActiveWorkbook;
-                tWorkbook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\temp.xls");
+                excel.ActiveWorkbook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\temp.xls");
                 excel.Quit();
                 excel = null;
             }
@@ -103,8 +101,7 @@ namespace dalneNor
             OleDbConnection conn = new OleDbConnection();
             try
             {
-                string connString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=YES\"";
-                conn.ConnectionString = connString;
+                conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=YES\"";
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand();
                 cmd.Connection = conn;
@@ -187,7 +184,7 @@ namespace dalneNor
                 string strSql = "CREATE TABLE " + hwTableName + " (";
                 for (int i = 0; i < hwTable.Columns.Count; i++)
                 {
-                    strSql = strSql + hwTable.Columns[i].ColumnName.ToString() + " varchar(255), ";
+                    strSql = strSql + hwTable.Columns[i].ColumnName + " varchar(255), ";
                 }
                 strSql = strSql + "hwid int identity(1,1),PRIMARY KEY (hwid)) ";
                 ExecSql(strSql);
@@ -209,9 +206,9 @@ namespace dalneNor
         {
             string sConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + "\\" + DBFileName + ";Extended Properties=\"Excel 8.0;HDR=Yes\"";
             DataTable tempTable = new DataTable();
-            OleDbDataAdapter cmd = new OleDbDataAdapter("select * from " + hwTableName, sConnection);
-            OleDbCommandBuilder builder = new OleDbCommandBuilder(cmd);
-            cmd.Fill(tempTable);
+            OleDbDataAdapter adapter = new OleDbDataAdapter("select * from " + hwTableName, sConnection);
+            OleDbCommandBuilder builder = new OleDbCommandBuilder(adapter);
+            adapter.Fill(tempTable);
             for (int i = 0; i < sTable.Rows.Count; i++)
             {
                 DataRow MyRow = tempTable.NewRow();
@@ -223,7 +220,7 @@ namespace dalneNor
             }
             // Only the rows added above have state Added, so the command builder inserts just
             // those and leaves the filled rows alone.
-            cmd.Update(tempTable);
+            adapter.Update(tempTable);
         }
 
         /// <summary>
@@ -233,15 +230,15 @@ namespace dalneNor
         {
             System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             byte[] source = System.Text.Encoding.Unicode.GetBytes(myString);
-            byte[] sourcebs = md5.ComputeHash(source);
-            string sourcebso = null;
-            for (int i = 0; i < sourcebs.Length; i++)
+            byte[] hash = md5.ComputeHash(source);
+            string hex = null;
+            for (int i = 0; i < hash.Length; i++)
             {
                 // The "x" format does not pad, so byte 0x0A gives "a" rather than "0a". The result
                 // is 16 to 32 characters long and only matches other values from this method.
-                sourcebso += sourcebs[i].ToString("x");
+                hex += hash[i].ToString("x");
             }
-            return sourcebso;
+            return hex;
         }
         /// <summary>
         /// Each char becomes its two UTF-16LE bytes, low byte first, two hex digits each. For
@@ -253,10 +250,10 @@ namespace dalneNor
             string coding = "";
             for (int i = 0; i < character.Length; i++)
             {
-                byte[] hwStr = System.Text.Encoding.Unicode.GetBytes(character.Substring(i, 1));
-                String strBytes1 = Convert.ToString(hwStr[0], 16);
+                byte[] hwBytes = System.Text.Encoding.Unicode.GetBytes(character.Substring(i, 1));
+                String strBytes1 = Convert.ToString(hwBytes[0], 16);
                 if (strBytes1.Length == 1) strBytes1 = "0" + strBytes1;
-                String strBytes2 = Convert.ToString(hwStr[1], 16);
+                String strBytes2 = Convert.ToString(hwBytes[1], 16);
                 if (strBytes2.Length == 1) strBytes2 = "0" + strBytes2;
                 coding = coding + strBytes1 + strBytes2;
             }
@@ -281,13 +278,10 @@ namespace dalneNor
                 }
                 for (int i = 0; i < coding.Length; i += 4)
                 {
-                    byte[] hwStr = new byte[2];
-                    string tempStr1 = coding.Substring(i, 2);
-                    hwStr[0] = Convert.ToByte(tempStr1, 16);
-                    string tempStr2 = coding.Substring(i + 2, 2);
-                    hwStr[1] = Convert.ToByte(tempStr2, 16);
-                    string tempStr = System.Text.Encoding.Unicode.GetString(hwStr);
-                    character = character + tempStr;
+                    byte[] hwBytes = new byte[2];
+                    hwBytes[0] = Convert.ToByte(coding.Substring(i, 2), 16);
+                    hwBytes[1] = Convert.ToByte(coding.Substring(i + 2, 2), 16);
+                    character = character + System.Text.Encoding.Unicode.GetString(hwBytes);
                 }
             }
             return character;
@@ -314,27 +308,27 @@ namespace dalneNor
             // pinyin has no such initials.
             string allpy = "吖八嚓咑妸发旮铪讥讥咔垃呣拿讴趴七呥仨他哇哇哇夕丫匝咗";
 
-            string charCode;
+            string character;
             string py = "";
             // Both the ASCII space and the full-width space are removed.
             HanZi = HanZi.Replace(" ", "").Replace("　", "");
             for (int k = 0; k < HanZi.Length; k++)
             {
-                charCode = HanZi.Substring(k, 1);
+                character = HanZi.Substring(k, 1);
                     for (int i = 0; i < allpy.Length; i++)
                     {
-                        int icom = charCode.CompareTo(allpy.Substring(i, 1));
+                        int icom = character.CompareTo(allpy.Substring(i, 1));
                         // A character that sorts before the first boundary yields '@'. One that
                         // sorts at or after the last boundary adds nothing.
                         if (icom < 0)
                         {
-                            string bac = "";
+                            string letter = "";
                             if (i != -1)
-                                bac = Convert.ToChar(64 + i).ToString();
+                                letter = Convert.ToChar(64 + i).ToString();
                             else
-                                bac = charCode;
+                                letter = character;
 
-                            py = py.Trim() + bac;
+                            py = py.Trim() + letter;
                             break;
                         }
                     }
@@ -565,9 +559,8 @@ namespace dalneNor
             if (conn.State == ConnectionState.Closed) conn.Open();
             try
             {
-                DataTable dt;
                 //Tables或者 Views
-                dt = conn.GetSchema(Tables);
+                DataTable dt = conn.GetSchema(Tables);
                 foreach (DataRow row in dt.Rows)
                 {
                     //row[2] 为表名称
@@ -618,20 +611,19 @@ namespace dalneNor
         {
             string strsql = string.Format("select top 1 * from {0}", tableName);
             DataTable dt = GetTable(strsql,dataPath);
-            int count = dt.Columns.Count;
-            string p = "";
-            for (int i = 0; i < count; i++)
+            string fields = "";
+            for (int i = 0; i < dt.Columns.Count; i++)
             {
-                if (p == "")
+                if (fields == "")
                 {
-                    p = dt.Columns[i].ColumnName.ToString().Trim();
+                    fields = dt.Columns[i].ColumnName.Trim();
                 }
                 else
                 {
-                    p = p + "," + dt.Columns[i].ColumnName.ToString().Trim();
+                    fields = fields + "," + dt.Columns[i].ColumnName.Trim();
                 }
             }
-            return p;
+            return fields;
         }
     }
 }
