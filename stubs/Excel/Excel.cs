@@ -52,12 +52,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public interface _Workbook
-    {
-        void SaveAs(object Filename);
-    }
-
-    public class Workbook : _Workbook
+    public class Workbook
     {
         internal readonly Range Cells = new Range();
 
